@@ -135,7 +135,7 @@ namespace MailQuery.App_Code
 
         /// <summary>
         /// Each letter helper builds a new dictionary. Display names must be unique within a helper
-        /// because Add throws on duplicates. Codes have no such check and may repeat.
+        /// because Add throws on duplicates.
         /// </summary>
         private Dictionary<string, string> initA()
         {
@@ -153,7 +153,7 @@ namespace MailQuery.App_Code
         {
             Dictionary<string, string> comList = new Dictionary<string, string>();
             comList.Add("百福东方", "baifudongfang");
-            comList.Add("彪记快递", "aae");
+            comList.Add("彪记快递", "biaojikuaidi");
             comList.Add("BHT", "bht");
             return comList;
         }

@@ -164,7 +164,7 @@ namespace MailQuery.App_Code
                             }
                         }
 
-                        if (reader.NodeType == XmlNodeType.EndElement && data!=null)
+                        if (reader.NodeType == XmlNodeType.EndElement && reader.Name == "data" && data!=null)
                         {
                             this._result.Resultdate.Add(data);
                         }
