@@ -77,6 +77,7 @@ namespace MailQuery.App_Code
                         try
                         {
                             HttpWebRequest hwr = (HttpWebRequest)WebRequest.Create("http://www.bing.com/");
+                            hwr.GetResponse().Close();
                             if (hwr.HaveResponse)
                             {
                                 MessageBox.Show("服务器连接错误，请稍后再试！");
@@ -101,8 +102,8 @@ namespace MailQuery.App_Code
             {
                 try
                 {
-                    Stream s = e.Result;
-                    XmlReader reader = XmlReader.Create(s);
+                    using Stream s = e.Result;
+                    using XmlReader reader = XmlReader.Create(s);
                     // A fresh Result is created before reading, so a reply that fails partway
                     // leaves a partially filled result rather than the previous one.
                     this._result = new Result();
@@ -115,7 +116,7 @@ namespace MailQuery.App_Code
                             switch (reader.Name)
                             {
                                 case "message":
-                                    this._result.Message = reader.ReadInnerXml();
+                                    this._result.Message = reader.ReadString();
                                     break;
                                 case "data":
                                     // Each data element starts a new entry, which the time and
@@ -123,7 +124,7 @@ namespace MailQuery.App_Code
                                     data = new Result.ResultData();
                                     break;
                                 case "time":
-                                    string time = reader.ReadInnerXml();
+                                    string time = reader.ReadString();
                                     try
                                     {
                                         // Text that cannot be parsed as a date is ignored and
@@ -135,10 +136,10 @@ namespace MailQuery.App_Code
                                     }
                                     break;
                                 case "context":
-                                    data.Context = reader.ReadInnerXml();
+                                    data.Context = reader.ReadString();
                                     break;
                                 case "status":
-                                    string status = reader.ReadInnerXml();
+                                    string status = reader.ReadString();
                                     try
                                     {
                                         // Both status and state write Status, so whichever appears
@@ -151,7 +152,7 @@ namespace MailQuery.App_Code
                                     }
                                     break;
                                 case "state":
-                                    string state = reader.ReadInnerXml();
+                                    string state = reader.ReadString();
                                     try
                                     {
                                         this._result.Status = Convert.ToInt32(state);

@@ -20,7 +20,7 @@ public static class TrackingServer
         {
             Parcel parcel = parcels.Find(p => p.Com == request.Query["com"] && p.Nu == request.Query["nu"]);
             MemoryStream stream = new MemoryStream();
-            using (XmlWriter writer = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true }))
+            using (XmlWriter writer = XmlWriter.Create(stream))
             {
                 writer.WriteStartElement("xml");
                 if (parcel == null)
