@@ -20,7 +20,7 @@ namespace MailQuery.App_Code
         /// {0} takes the company code, which is the value side of a Mail company entry, and {1}
         /// takes the tracking number. Both are inserted without escaping.
         /// </summary>
-        private string ApiUrl = "http://api.kuaidi100.com/api?id=YOUR_API_KEY&com={0}&nu={1}&show=1&muti=1&order=desc";
+        private string ApiUrl = "http://api.kuaidi100.com/api?id=" + APIKEY + "&com={0}&nu={1}&show=1&muti=1&order=desc";
         private Result _result;
 
         /// <summary>
